@@ -14,7 +14,7 @@ public class PPButtonTests
         return bitmap;
     }
 
-    internal static void Raise(Control control, string handler)
+    private static void Raise(Control control, string handler)
     {
         typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
     }
