@@ -200,6 +200,9 @@ namespace PPSkin
             // Text is centred horizontally with a 2 pixel nudge right, then moved by Xoffset and
             // Yoffset.
             g.DrawString(this.Text, Font, textBrush, new Point(this.Width / 2 - sizetext.Width / 2 + 2 + xoffset, this.Height / 2 - Font.Height / 2 + yoffset));
+            borderPen.Dispose();
+            baseBrush.Dispose();
+            textBrush.Dispose();
         }
         protected override void OnMouseEnter(EventArgs e)
         {

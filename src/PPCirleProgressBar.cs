@@ -96,8 +96,8 @@ namespace PPSkin
             get { return maximun; }
             set
             {
-                // Maximum never goes below Minimum, and Minimum never above Maximum; neither
-                // setter clamps Value or repaints.
+                // Maximum never goes below Minimum, and Minimum never above Maximum; both
+                // setters bring Value back into range through its setter, which repaints.
                 if (value < minimun)
                 {
                     maximun = minimun;
@@ -106,6 +106,7 @@ namespace PPSkin
                 {
                     maximun = value;
                 }
+                Value = this.value;
             }
         }
         [System.ComponentModel.Description("进度条下限")]
@@ -122,6 +123,7 @@ namespace PPSkin
                 {
                     minimun = value;
                 }
+                Value = this.value;
             }
         }
         [System.ComponentModel.Description("步进增量")]
@@ -296,9 +298,12 @@ namespace PPSkin
 
 
                 // Centre disc is inset by the full ring width on every side.
-                e.Graphics.FillEllipse(new SolidBrush(centerColor), new Rectangle(new Point(circleWidth, circleWidth), new Size(Width - circleWidth * 2, Height - circleWidth * 2)));
+                using (SolidBrush centerBrush = new SolidBrush(centerColor))
+                {
+                    e.Graphics.FillEllipse(centerBrush, new Rectangle(new Point(circleWidth, circleWidth), new Size(Width - circleWidth * 2, Height - circleWidth * 2)));
+                }
 
-                using (Pen p = new Pen(new SolidBrush(defaultColor), circleWidth))
+                using (Pen p = new Pen(defaultColor, circleWidth))
                 {
                     p.LineJoin = LineJoin.Round;
 
@@ -306,7 +311,7 @@ namespace PPSkin
                     e.Graphics.DrawEllipse(p, new Rectangle(new Point(circleWidth / 2, circleWidth / 2), new Size(Width - 1 - circleWidth, Height - 1 - circleWidth)));
                 }
                 //绘制进度圆弧
-                using (Pen p = new Pen(new SolidBrush(MainColor), circleWidth))
+                using (Pen p = new Pen(MainColor, circleWidth))
                 {
                     p.LineJoin = LineJoin.Round;
                     // Sweep is the share of Maximum in whole degrees using integer division; value
@@ -319,7 +324,10 @@ namespace PPSkin
                 string text = ((this.value * 100) / maximun).ToString() + "%";
                 SizeF tSize = e.Graphics.MeasureString(text, this.Font);
                 // Centred text with a small fixed nudge of 1 pixel left and 2 down.
-                e.Graphics.DrawString(text, this.Font, new SolidBrush(this.ForeColor), new Point((Width / 2 - (int)(tSize.Width) / 2 - 1), (Height / 2 - (int)tSize.Height / 2 + 2)));
+                using (SolidBrush textBrush = new SolidBrush(this.ForeColor))
+                {
+                    e.Graphics.DrawString(text, this.Font, textBrush, new Point((Width / 2 - (int)(tSize.Width) / 2 - 1), (Height / 2 - (int)tSize.Height / 2 + 2)));
+                }
 
             }
             catch
